@@ -133,10 +133,10 @@ namespace webm
                         // with leading silence up to its offset, and mixed into the previous mix,
                         // so the final mix spans the whole timeline.
                         if(i==0)
-                            lastclipprocessed = FadeSilence(fname, duration, i != lastIdx, i!=0, fadedur);
+                            lastclipprocessed = FadeSilence(fname, duration, i!=0, i != lastIdx, fadedur);
                         else
                         {
-                            var cs = FadeSilence(fname, duration, i != lastIdx, i != 0, fadedur);
+                            var cs = FadeSilence(fname, duration, i != 0, i != lastIdx, fadedur);
                             // Each step raises the accumulated mix by 6 dB and lowers the new clip
                             // slightly before amix, which scales its inputs down; the gain keeps
                             // earlier clips from getting quieter with every pass.

@@ -54,10 +54,13 @@ namespace webm.Tests
         }
 
         [Fact]
-        public void CrossfadeWithAudio_GivesVideoAndAudio() {
+        public void CrossfadeWithAudio_AudioStartsAtFullLevel() {
             string output = Join(true, true, MakeClip("a.ts", 3, "160x120"), MakeClip("b.ts", 4, "160x120"));
 
             Assert.Equal("video,160,120\naudio\n", Streams(output));
+            float start = Form1.GetMeanMaxVolume(output, 0, 0.25f).Key;
+            float later = Form1.GetMeanMaxVolume(output, 1, 0.25f).Key;
+            Assert.InRange(start - later, -3f, 3f);
         }
 
         [Fact]
