@@ -119,7 +119,7 @@ namespace webm
             GetAudioInfo(lbFiles.Items, ref fileInfo, ref wid, ref hgt, ref fps);
 
             string lastclipprocessed = string.Empty;
-            if (chkFade.Checked) {
+            if (chkFade.Checked && fileInfo.Count > 0) {
                 if (chkAudio.Checked && fileInfo.Count > 1) {
                     var tempdir = Form1.PathList["tempdir"] + "\\";
                     for (int i = 0; i < fileInfo.Count; i++) {
@@ -215,7 +215,8 @@ namespace webm
                     else
                         cmd += string.Format("|{0}", v);
                 }
-                // An empty list leaves cmd empty, so no process is started.
+                // An empty list, with or without crossfade, leaves cmd empty, so no process is
+                // started.
                 if (cmd != string.Empty) {
                     outputfile = GetOutputFile(string.Empty);
                     cmd += string.Format("\" -c copy \"{0}\"", outputfile);

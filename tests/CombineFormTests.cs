@@ -46,6 +46,10 @@ namespace webm.Tests
 
         [Fact]
         public void Crossfade_OverlapsClipsByASecondOnFirstClipsCanvas() {
+            Find<CheckBox>(dialog, "chkFade").Checked = true;
+            Find<Button>(dialog, "btnJoin").PerformClick();
+            Assert.False(dialog.IsDisposed);
+
             string output = Join(true, false, MakeClip("a.ts", 3, "160x120"), MakeClip("b.ts", 4, "320x240"));
 
             Assert.Equal(Path.Combine(dir, "ab.avi"), output);
