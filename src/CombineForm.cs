@@ -172,9 +172,10 @@ namespace webm
                     // the same offsets.
                     filter += string.Format(",setpts=PTS-STARTPTS+{0}/TB[v{1}];", fileInfo.ElementAt(i).Item3,  i);
                 }
-                int totalDuration = Form1.FloatToInt(fileInfo.Last().Item3 + fileInfo.Last().Item2);
+                int totalDuration = Form1.FloatToInt(fileInfo.Last().Item3 + fileInfo.Last().Item2 + 1);
 
-                // The canvas is trimmed to the last clip's offset plus its duration, which sets
+                // The canvas is trimmed to the last clip's offset plus its whole length (its
+                // duration lacks the second of an overlap that follows no clip), which sets
                 // the length of the whole output; the fps matches the clips so overlay does not
                 // duplicate or drop frames.
                 filter += string.Format("[{0}:v]scale={1}x{2},trim=duration={3},fps={4}[over0]; ", lastIdx + 1, wid, hgt, totalDuration, fps.ToString("00.00"));
