@@ -260,9 +260,9 @@ namespace webm
                     silence > 0 ? string.Format("[a];aevalsrc=0:d={0}:c=2c[s];[s][a]concat=n=2:v=0:a=1",Form1.FloatToInt(silence)) : ""
                 );
 
-            // The output name comes from the input file name, so two inputs with the same name in
-            // different folders write to the same temp file.
-            outclip = Form1.PathList["tempdir"] + "\\" + Path.GetFileNameWithoutExtension(fname) + "f.wav";
+            // The output name comes from the input file name and the offset, so a clip that comes
+            // twice, or two inputs with the same name in different folders, write their own files.
+            outclip = Form1.PathList["tempdir"] + "\\" + Path.GetFileNameWithoutExtension(fname) + string.Format("f{0}.wav", Form1.FloatToInt(silence));
             Form1.RunFFmpeg(args, outclip, false);
             return outclip;
         }

@@ -58,13 +58,18 @@ namespace webm.Tests
         }
 
         [Fact]
-        public void CrossfadeWithAudio_AudioStartsAtFullLevel() {
-            string output = Join(true, true, MakeClip("a.ts", 3, "160x120"), MakeClip("b.ts", 4, "160x120"));
+        public void CrossfadeWithAudio_TakesEachClipsOwnSound() {
+            string a = MakeClip("a.ts", 3, "160x120");
+            // The second join is of a clip with itself, whose two faded sounds share a name.
+            foreach (string b in new[] { MakeClip("b.ts", 4, "160x120"), a }) {
+                string output = Join(true, true, a, b);
 
-            Assert.Equal("video,160,120\naudio\n", Streams(output));
-            float start = Form1.GetMeanMaxVolume(output, 0, 0.25f).Key;
-            float later = Form1.GetMeanMaxVolume(output, 1, 0.25f).Key;
-            Assert.InRange(start - later, -3f, 3f);
+                Assert.Equal("video,160,120\naudio\n", Streams(output));
+                float start = Form1.GetMeanMaxVolume(output, 0, 0.25f).Key;
+                Assert.InRange(start - Form1.GetMeanMaxVolume(a, 0, 0.25f).Key, -3f, 3f);
+                dialog = new CombineForm();
+                dialog.Show();
+            }
         }
 
         [Fact]
