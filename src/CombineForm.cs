@@ -202,10 +202,10 @@ namespace webm
                 }
 
                 string encoder = "huffyuv";
-                // With audio on, the video is written to a temporary file without sound and muxed
-                // with the mixed wav afterwards; without audio it goes straight to the final
+                // When the sound was mixed, the video is written to a temporary file without sound
+                // and muxed with the mixed wav afterwards; otherwise it goes straight to the final
                 // output.
-                cmd = inputs + string.Format("\"{0}\" -vcodec {1} -an -map [outv] -y \"{2}\"", filter, encoder, (chkAudio.Checked)?lastInput:outputfile);
+                cmd = inputs + string.Format("\"{0}\" -vcodec {1} -an -map [outv] -y \"{2}\"", filter, encoder, File.Exists(lastclipprocessed)?lastInput:outputfile);
             }
             else {
                 // Without crossfade the clips are joined with the concat protocol and stream copy,
@@ -226,7 +226,7 @@ namespace webm
             if (cmd != string.Empty)
                 Form1.ExecuteProcess(Form1.cmdapp, cmd, true);
 
-            bool muxAudio = chkFade.Checked && chkAudio.Checked;
+            bool muxAudio = chkFade.Checked && File.Exists(lastclipprocessed);
             // The file checked is the one the ffmpeg call should have produced, so the main window
             // is only updated when the join produced output.
             if (File.Exists(muxAudio ? lastInput : outputfile)) {

@@ -79,7 +79,13 @@ namespace webm
             }
         }
 
+        /// <summary>
+        /// A file left at the output by an earlier join is removed first, so a step that fails
+        /// leaves no file for the steps after it to take as its result.
+        /// </summary>
         public static void RunFFmpeg(string args, string output, bool show) {
+            if (File.Exists(output))
+                File.Delete(output);
             ExecuteProcess(cmdapp, string.Format("{0} {1} {2} -y \"{3}\"", GetCallType(), ffmpeg, args, output), show);
         }
 

@@ -70,6 +70,9 @@ namespace webm.Tests
                 dialog = new CombineForm();
                 dialog.Show();
             }
+            // Clips without sound give the crossfaded video alone, not the sound of a join before.
+            string silent = Join(true, true, MakeClip("c.ts", 3, "160x120", false), MakeClip("d.ts", 4, "160x120", false));
+            Assert.Equal("video,160,120\n", Streams(silent));
         }
 
         [Fact]
@@ -124,9 +127,9 @@ namespace webm.Tests
             return output;
         }
 
-        private string MakeClip(string name, int seconds, string size) {
+        private string MakeClip(string name, int seconds, string size, bool sound = true) {
             string path = Path.Combine(dir, name);
-            Run("ffmpeg", string.Format("-v error -f lavfi -i testsrc=size={0}:rate=25:duration={1} -f lavfi -i sine=frequency=440:duration={1} \"{2}\"", size, seconds, path));
+            Run("ffmpeg", string.Format("-v error -f lavfi -i testsrc=size={0}:rate=25:duration={1} {2} \"{3}\"", size, seconds, sound ? string.Format("-f lavfi -i sine=frequency=440:duration={0}", seconds) : string.Empty, path));
             return path;
         }
 
