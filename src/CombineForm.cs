@@ -437,7 +437,7 @@ namespace webm
                 output = dir + ((extension == string.Empty)? ext : extension);
             }
             else
-                output = output.Replace(Path.GetExtension(output), ext);
+                output = Path.ChangeExtension(output, ext);
             return output;
         }
 

@@ -84,6 +84,10 @@ namespace webm.Tests
             dialog = new CombineForm();
             dialog.Show();
             Assert.Equal(Path.Combine(dir, "result.ts"), Join(false, false, clips));
+            Find<TextBox>(main, "tbOutfile").Text = Path.Combine(dir, "joined");
+            dialog = new CombineForm();
+            dialog.Show();
+            Assert.Equal(Path.Combine(dir, "joined.ts"), Join(false, false, clips));
         }
 
         [Fact]
