@@ -60,7 +60,7 @@ namespace webm
             ofd.FilterIndex = 1;
             ofd.Multiselect = true;
             var Files = Form1.PathList["in"];
-            if (Files.Length > 0 && Directory.Exists(Files))
+            if (Files.Length > 0 && File.Exists(Files))
                 ofd.InitialDirectory = Path.GetDirectoryName(Files);
             else
                 ofd.InitialDirectory = Form1.PathList["tempdir"];
