@@ -128,15 +128,15 @@ namespace webm
                         float avol = -0.1f;
                         var fname = fileInfo.ElementAt(i).Item1;
                         var duration = fileInfo.ElementAt(i).Item2;
-                        var fadedur = fileInfo.ElementAt(i).Item3;
+                        var offset = fileInfo.ElementAt(i).Item3;
                         // The first clip starts the running mix; every later clip is faded, padded
                         // with leading silence up to its offset, and mixed into the previous mix,
                         // so the final mix spans the whole timeline.
                         if(i==0)
-                            lastclipprocessed = FadeSilence(fname, duration, i!=0, i != lastIdx, fadedur);
+                            lastclipprocessed = FadeSilence(fname, duration, i!=0, i != lastIdx, offset);
                         else
                         {
-                            var cs = FadeSilence(fname, duration, i != 0, i != lastIdx, fadedur);
+                            var cs = FadeSilence(fname, duration, i != 0, i != lastIdx, offset);
                             // Each step raises the accumulated mix by 6 dB and lowers the new clip
                             // slightly before amix, which scales its inputs down; the gain keeps
                             // earlier clips from getting quieter with every pass.
