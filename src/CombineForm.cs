@@ -59,9 +59,9 @@ namespace webm
             ofd.Filter += "|All Files (*.*)|*.*";
             ofd.FilterIndex = 1;
             ofd.Multiselect = true;
-            var Files = Form1.PathList["in"];
-            if (Files.Length > 0 && File.Exists(Files))
-                ofd.InitialDirectory = Path.GetDirectoryName(Files);
+            var inputFile = Form1.PathList["in"];
+            if (inputFile.Length > 0 && File.Exists(inputFile))
+                ofd.InitialDirectory = Path.GetDirectoryName(inputFile);
             else
                 ofd.InitialDirectory = Form1.PathList["tempdir"];
 
