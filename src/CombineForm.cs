@@ -164,7 +164,7 @@ namespace webm
                     filter += string.Format("[{0}:v]format=pix_fmts=yuva420p,fps={1}", i, fps.ToString("00.00"));
 
                     if (i != 0)
-                        filter += string.Format(",fade=t=in:st=0:d=1:alpha=1", i);
+                        filter += ",fade=t=in:st=0:d=1:alpha=1";
                     if (i != lastIdx)
                         filter += string.Format(",fade=t=out:st={0}:d=1:alpha=1", fileInfo.ElementAt(i).Item2);
                     // Shifting each clip's timestamps by its start offset places it on the common
@@ -358,7 +358,7 @@ namespace webm
                         if (fnOffset != 0) {
                             if (afilter != string.Empty)
                                 afilter += ",";
-                            afilter += string.Format("afade=in:st=0:d=1", fnOffset);
+                            afilter += "afade=in:st=0:d=1";
                         }
                         if (fnOffset != (lbFiles.Items.Count - 1)) {
                             if (afilter != string.Empty)
